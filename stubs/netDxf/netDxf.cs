@@ -58,7 +58,7 @@ namespace netDxf
             {
                 layers.TryAdd(obj.Layer.Name, obj.Layer);
             }
-            Put(0, "SECTION", 2, "TABLES", 0, "TABLE", 2, "LAYER", 100, "AcDbSymbolTable", 70, layers.Count);
+            Put(0, "SECTION", 2, "TABLES", 0, "TABLE", 2, "LAYER", 5, 1, 100, "AcDbSymbolTable", 70, layers.Count);
             foreach (Layer l in layers.Values)
             {
                 Put(0, "LAYER", 100, "AcDbSymbolTableRecord", 100, "AcDbLayerTableRecord", 2, l.Name, 70, 0, 62, l.Color.Index, 370, (int)l.Lineweight);
