@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace DrawBarcode
 {
@@ -23,10 +24,10 @@ namespace DrawBarcode
         {
             string dataStr = "";
             dataStr += ((int)Type).ToString() + ",";
-            dataStr += XPos.ToString() + ",";
-            dataStr += YPos.ToString() + ",";
-            dataStr += Width.ToString() + ",";
-            dataStr += Height.ToString();
+            dataStr += XPos.ToString(CultureInfo.InvariantCulture) + ",";
+            dataStr += YPos.ToString(CultureInfo.InvariantCulture) + ",";
+            dataStr += Width.ToString(CultureInfo.InvariantCulture) + ",";
+            dataStr += Height.ToString(CultureInfo.InvariantCulture);
 
             return dataStr;
         }
@@ -42,13 +43,13 @@ namespace DrawBarcode
                 string[] sArray = str.Split(',');
                 if (sArray.Length == 5)
                 {
-                    // Number parsing uses the current culture, so a decimal comma in the text
-                    // would add extra fields and be ignored.
+                    // Numbers are read and written in the invariant culture, so a decimal comma
+                    // in the current culture adds no fields.
                     Type = (ItemType)Convert.ToInt32(sArray[0]);
-                    XPos = Convert.ToSingle(sArray[1]);
-                    YPos = Convert.ToSingle(sArray[2]);
-                    Width = Convert.ToSingle(sArray[3]);
-                    Height = Convert.ToSingle(sArray[4]);
+                    XPos = Convert.ToSingle(sArray[1], CultureInfo.InvariantCulture);
+                    YPos = Convert.ToSingle(sArray[2], CultureInfo.InvariantCulture);
+                    Width = Convert.ToSingle(sArray[3], CultureInfo.InvariantCulture);
+                    Height = Convert.ToSingle(sArray[4], CultureInfo.InvariantCulture);
                 }
             }
         }

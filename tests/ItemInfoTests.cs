@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Xunit;
 
 namespace DrawBarcode
@@ -8,7 +9,8 @@ namespace DrawBarcode
         [Fact]
         public void TextFormKeepsTypeAndNumbers()
         {
-            ItemInfo[] items = { new RectInfo { XPos = 1, YPos = 2, Width = 3, Height = 4 },
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            ItemInfo[] items = { new RectInfo { XPos = 1.5f, YPos = 2, Width = 3, Height = 4 },
                 new CircleInfo { XPos = 5, YPos = 6, Width = 7, Height = 8 },
                 new LineInfo { XPos = -9, YPos = 10, Width = 11, Height = -12 } };
             Assert.Equal("1,5,6,7,8", items[1].toString());
