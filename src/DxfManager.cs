@@ -11,23 +11,23 @@ namespace DrawBarcode
     /// </summary>
     public class DxfManager
     {
-        private static List<ItemInfo> m_dctAllItem = new List<ItemInfo>();
+        private static List<ItemInfo> m_lstAllItem = new List<ItemInfo>();
         
         public static void Clear()
         {
-            m_dctAllItem.Clear();
+            m_lstAllItem.Clear();
         }
 
         public static void AddItem(ItemInfo it)
         {
-            m_dctAllItem.Add(it);
+            m_lstAllItem.Add(it);
         }
 
         public static void Save(string filePath)
         {
             DxfDocument doc = new DxfDocument();
 
-            List<EntityObject> lstIdx = new List<EntityObject>();
+            List<EntityObject> lstRect = new List<EntityObject>();
 
             Layer Rectlayer = new Layer("Rect")
                 {
@@ -51,7 +51,7 @@ namespace DrawBarcode
 
 
 
-            foreach (var it in m_dctAllItem)
+            foreach (var it in m_lstAllItem)
             {
                 if (it.Type == ItemType.Rect)
                 {
@@ -65,7 +65,7 @@ namespace DrawBarcode
                     s.FourthVertex = new netDxf.Vector2(it.XPos + it.Width, it.YPos + it.Height);
                     s.Layer = Rectlayer;
                     s.Lineweight = Lineweight.W0;
-                    lstIdx.Add(s);
+                    lstRect.Add(s);
                 
                 }
                 else if (it.Type == ItemType.Circle)
@@ -102,7 +102,7 @@ namespace DrawBarcode
 
             // Entities are added as hatch, then rectangles, then lines, so lines come last in the
             // file.
-            foreach (EntityObject obj in lstIdx)
+            foreach (EntityObject obj in lstRect)
             {
                 doc.AddEntity(obj);
             }
