@@ -88,9 +88,7 @@ namespace DrawBarcode
 
             // The ellipses are never added on their own; each becomes one boundary path of a
             // single solid hatch, so circles print as filled discs.
-            HatchPattern pattern = HatchPattern.Solid;
-
-            Hatch h = new Hatch(pattern, true);
+            Hatch h = new Hatch(HatchPattern.Solid, true);
 
             foreach (EntityObject obj in lstCircle)
             {
