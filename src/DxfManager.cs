@@ -58,6 +58,7 @@ namespace DrawBarcode
                     // The vertex order is first, second, third, fourth as corner, +X, +Y, opposite
                     // corner, matching the DXF solid order; listing them around the edge would
                     // draw a bow-tie.
+                    // A rectangle at 0,0 sized 10 by 4 gets corners (0,0), (10,0), (0,4), (10,4).
                     Solid s = new Solid();
                     s.FirstVertex = new netDxf.Vector2(it.XPos, it.YPos);
                     s.SecondVertex = new netDxf.Vector2(it.XPos + it.Width, it.YPos);
@@ -70,7 +71,6 @@ namespace DrawBarcode
                 }
                 else if (it.Type == ItemType.Circle)
                 {
-                    // A rectangle at 0,0 sized 10 by 4 gets corners (0,0), (10,0), (0,4), (10,4).
                     Ellipse ellipse = new Ellipse(new netDxf.Vector2(it.XPos, it.YPos), it.Width, it.Height);
                     ellipse.Layer = Circlelayer;
                     ellipse.Lineweight = Lineweight.W0;
